@@ -30,7 +30,7 @@ public static class Host
         var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         try
         {
-            var o = w[0] is "run" or "key" ? null : Find(w[1]);
+            var o = w[0] is "click" or "hit" or "move" ? Find(w[1]) : null;
             if (w[0] == "click")
             {
                 var c = o.components.Find(c => c.GetType().GetMethod(w[2]) != null) ?? throw new Exception("no method " + w[2]);
