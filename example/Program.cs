@@ -77,7 +77,6 @@ public static class Host
     // FixedUpdate of every object, then Update, then the coroutines; a key is down for one frame.
     static void Frame()
     {
-        Load();
         Time.deltaTime = 0.02f * Time.timeScale;
         var active = SceneManager.objects.Where(o => o.activeSelf).ToList();
         active.ForEach(o => Send(o, "FixedUpdate"));

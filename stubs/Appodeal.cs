@@ -17,11 +17,6 @@ namespace AppodealAds.Unity.Api
             Console.WriteLine("ads initialized: " + appKey + ", types " + adTypes);
         }
 
-        public static bool show(int adTypes)
-        {
-            bool shown = (enabled & adTypes) == adTypes;
-            Console.WriteLine("ad " + adTypes + (shown ? " shown" : " not shown"));
-            return shown;
-        }
+        public static void show(int adTypes) => Console.WriteLine("ad " + adTypes + ((enabled & adTypes) == adTypes ? " shown" : " not shown"));
     }
 }

@@ -35,7 +35,7 @@ namespace UnityEngine
         // Unity's order, z then x then y, is roll, pitch, then yaw.
         public static Quaternion Euler(float x, float y, float z) => new() { q = N.Quaternion.CreateFromYawPitchRoll(y * Rad, x * Rad, z * Rad) };
         public static Quaternion Euler(Vector3 e) => Euler(e.x, e.y, e.z);
-        public static Quaternion Slerp(Quaternion a, Quaternion b, float t) => new() { q = N.Quaternion.Slerp(a.q, b.q, Math.Clamp(t, 0, 1)) };
+        public static Quaternion Slerp(Quaternion a, Quaternion b, float t) => new() { q = N.Quaternion.Slerp(a.q, b.q, t) };
         public static bool operator ==(Quaternion a, Quaternion b) => MathF.Abs(N.Quaternion.Dot(a.q, b.q)) > 0.999999f;
         public static bool operator !=(Quaternion a, Quaternion b) => !(a == b);
     }
@@ -78,7 +78,7 @@ namespace UnityEngine
         public void SetActive(bool value) => activeSelf = value;
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
         public T AddComponent<T>() where T : Component, new() { components.Add(new T { gameObject = this }); return GetComponent<T>(); }
-        public static GameObject FindGameObjectWithTag(string tag) => SceneManagement.SceneManager.objects.Find(o => o.activeSelf && o.tag == tag);
+        public static GameObject FindGameObjectWithTag(string tag) => SceneManagement.SceneManager.objects.Find(o => o.tag == tag);
     }
 
     public class Component

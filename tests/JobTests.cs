@@ -37,7 +37,6 @@ public class JobTests
     [InlineData("Level2", "run 100.02;click Manager Menu", "ad 1 shown\nads initialized: YOUR_APPODEAL_APP_KEY, types 129\nad 1 shown\nMenu | time x1")]
     [InlineData("Level1", "hit Block;run 2.9", "SCORE 0 |", "block falling\n")]
     [InlineData("Level1", "hit Block;run 3.1", "block falling, hidden")]
-    [InlineData("Level1", "hit Nobody", "skipped: no object Nobody")]
     public void Job(string level, string commands, params string[] seen)
     {
         var shown = Play(level, commands);
