@@ -45,7 +45,8 @@ public class EventManager : MonoBehaviour
 
         if (Application.loadedLevelName == "Level2")
         {
-            timer -= Time.deltaTime;
+            if (moveButtons.activeSelf)
+                timer -= Time.deltaTime;
             text.text = "Time " + timer.ToString("0 sec.");
             if (timer <= 0f)
             {
