@@ -77,7 +77,7 @@ public class BusController : MonoBehaviour
         else 
         {
             motor = true;
-            transform.rotation = Quaternion.Euler(new Vector3(myRotation.x, yRotation, myRotation.z));
+            transform.rotation = Quaternion.Euler(new Vector3(myRotation.eulerAngles.x, yRotation, myRotation.eulerAngles.z));
             if(rotate)
             yRotation += rotateRate * Time.deltaTime * rotateSpeed;
         }

@@ -11,7 +11,7 @@ public class FollowCamera : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         target = GameObject.FindGameObjectWithTag("Player");
-        y = transform.rotation.y;
+        y = transform.eulerAngles.y;
 
 	}
 	
@@ -29,7 +29,7 @@ public class FollowCamera : MonoBehaviour {
 	void Update () {
 
         y = target.transform.eulerAngles.y;
-        Quaternion rotation = Quaternion.Euler(transform.rotation.x, y, transform.rotation.z);
+        Quaternion rotation = Quaternion.Euler(transform.eulerAngles.x, y, transform.eulerAngles.z);
         // Slerp by rotateSpeed times frame time eases toward the target's heading instead of
         // snapping.
         transform.rotation = Quaternion.Slerp(transform.rotation, rotation, rotateSpeed * Time.deltaTime);

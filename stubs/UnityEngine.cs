@@ -27,9 +27,6 @@ namespace UnityEngine
     public struct Quaternion
     {
         internal N.Quaternion q;
-        public float x => q.X;
-        public float y => q.Y;
-        public float z => q.Z;
         internal const float Rad = MathF.PI / 180;
 
         // Unity's order, z then x then y, is roll, pitch, then yaw.
@@ -38,6 +35,19 @@ namespace UnityEngine
         public static Quaternion Slerp(Quaternion a, Quaternion b, float t) => new() { q = N.Quaternion.Slerp(a.q, b.q, t) };
         public static bool operator ==(Quaternion a, Quaternion b) => MathF.Abs(N.Quaternion.Dot(a.q, b.q)) > 0.999999f;
         public static bool operator !=(Quaternion a, Quaternion b) => !(a == b);
+
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                var (x, y, z, w) = (q.X, q.Y, q.Z, q.W);
+                return new(Degrees(MathF.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1))),
+                    Degrees(MathF.Atan2(2 * (w * y + x * z), 1 - 2 * (x * x + y * y))),
+                    Degrees(MathF.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z))));
+            }
+        }
+
+        internal static float Degrees(float radians) => (radians / Rad + 360) % 360;
     }
 
     public class Transform
@@ -48,23 +58,12 @@ namespace UnityEngine
         public Vector3 up => N.Vector3.Transform(Vector3.up, rotation.q);
         public void Translate(Vector3 v) => position = (N.Vector3)position + N.Vector3.Transform(v, rotation.q);
 
-        public Vector3 eulerAngles
-        {
-            get
-            {
-                var (x, y, z, w) = (rotation.x, rotation.y, rotation.z, rotation.q.W);
-                return new(Degrees(MathF.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1))),
-                    Degrees(MathF.Atan2(2 * (w * y + x * z), 1 - 2 * (x * x + y * y))),
-                    Degrees(MathF.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z))));
-            }
-        }
-
-        static float Degrees(float radians) => (radians / Quaternion.Rad + 360) % 360;
+        public Vector3 eulerAngles => rotation.eulerAngles;
 
         public void LookAt(Transform target)
         {
             var d = N.Vector3.Normalize((N.Vector3)target.position - position);
-            rotation = Quaternion.Euler(-Degrees(MathF.Asin(d.Y)), Degrees(MathF.Atan2(d.X, d.Z)), 0);
+            rotation = Quaternion.Euler(-Quaternion.Degrees(MathF.Asin(d.Y)), Quaternion.Degrees(MathF.Atan2(d.X, d.Z)), 0);
         }
     }
 
