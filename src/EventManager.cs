@@ -60,9 +60,9 @@ public class EventManager : MonoBehaviour
 
     }
 
-    public void AddScore(int tmpScore)
+    public void AddScore(int points)
     {
-        score += tmpScore;
+        score += points;
     }
 
 

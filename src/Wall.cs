@@ -3,7 +3,7 @@ using UnityEngine;
 public class Wall : MonoBehaviour {
     public float strange;
     public Transform eyes;
-    GameObject tmp;
+    GameObject bus;
 
 
 
@@ -12,13 +12,13 @@ public class Wall : MonoBehaviour {
        
         // The colliding object must carry a Rigidbody and a BusController. It is knocked up and
         // away from eyes, scaled by strange.
-        tmp = coll.gameObject;
+        bus = coll.gameObject;
 
-        eyes.LookAt(tmp.transform);
-        tmp.GetComponent<Rigidbody>().AddTorque(eyes.up * strange);
-        tmp.GetComponent<Rigidbody>().AddForce((eyes.forward + eyes.up) * strange);
-        tmp.GetComponent<BusController>().Motor = false;
-        tmp = null;
+        eyes.LookAt(bus.transform);
+        bus.GetComponent<Rigidbody>().AddTorque(eyes.up * strange);
+        bus.GetComponent<Rigidbody>().AddForce((eyes.forward + eyes.up) * strange);
+        bus.GetComponent<BusController>().Motor = false;
+        bus = null;
         
 
     }
